@@ -1,0 +1,14 @@
+using UnityEngine.Advertisements;
+
+namespace Alritix.AOM
+{
+    public class ADManager
+    {
+        public static ADManager Instance = new ADManager();
+
+        public void ShowRewardedAd()
+        {
+            Advertisement.Show("rewardedVideo");
+        }
+    }
+}

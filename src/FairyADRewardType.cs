@@ -1,0 +1,8 @@
+namespace Alritix.AOM
+{
+    public enum FairyADRewardType
+    {
+        UltimateGold,
+        UltimateDiamond
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Alritix.AOM
+{
+    public class TutorialReceiver : MonoBehaviour
+    {
+    }
+}

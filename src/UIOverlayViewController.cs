@@ -1,0 +1,6 @@
+namespace Alritix.AOM
+{
+    public class UIOverlayViewController : UIViewController
+    {
+    }
+}
