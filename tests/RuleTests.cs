@@ -1,0 +1,34 @@
+using Alritix.AOM;
+using UnityEngine;
+using Xunit;
+
+public class RuleTests : SceneTest
+{
+    [Theory]
+    [InlineData(0, "0")]
+    [InlineData(999.9, "999")]
+    [InlineData(-500, "-500")]
+    [InlineData(1500, "1.5K")]
+    [InlineData(123456, "123.45K")]
+    [InlineData(-2500000, "-2.5M")]
+    [InlineData(1e12, "1T")]
+    [InlineData(1e15, "1aa")]
+    [InlineData(2.5e18, "2.5ab")]
+    public void UnitConverterKeepsWholeNumbersBelowAThousandAndUnitsAbove(double value, string expected)
+    {
+        Assert.Equal(expected, UnitConverter.ConverterDoubleToString(value));
+    }
+
+    [Fact]
+    public void RizeLayoutSizeFitsTheCellsAndKeepsTheTopInPlace()
+    {
+        var table = Get<HeroCharacterTableViewController>();
+        table.tableCellList.Clear();
+        for (int i = 0; i < 10; i++) table.tableCellList.Add(new GameObject());
+        table.tableLayoutGrid.cellSize = new Vector2(300, 100);
+        table.tableLayoutGrid.spacing = new Vector2(0, 10);
+        table.RizeLayoutSize();
+        Assert.Equal(new Vector2(300, 1090), table.tableLayoutRect.sizeDelta);
+        Assert.Equal(-545f, table.tableLayoutRect.transform.position.y);
+    }
+}
