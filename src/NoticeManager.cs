@@ -35,6 +35,7 @@ public class NoticeManager : MenuManager
         	// Pauses play. HideMenu sets the scale back to 1, so every show must be paired with a
         	// hide.
         	Time.timeScale = 0;
+        	currentPage = 0;
         	
         	for(int i = 0; i< page.Count;i++){
 				page[i].SetActive(i==0);

@@ -78,6 +78,8 @@ public class MenuTests : SceneTest
         notice.ShowMenu();
         Assert.Equal(0, Time.timeScale);
         Assert.True(notice.page[0].activeSelf);
+        notice.ChangeContent();
+        Assert.True(notice.page[1].activeSelf);
         notice.HideMenu(true);
         Assert.Equal(1, Time.timeScale);
 
