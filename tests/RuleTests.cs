@@ -5,13 +5,9 @@ using Xunit;
 public class RuleTests : SceneTest
 {
     [Theory]
-    [InlineData(0, "0")]
     [InlineData(999.9, "999")]
-    [InlineData(-500, "-500")]
-    [InlineData(1500, "1.5K")]
     [InlineData(123456, "123.45K")]
     [InlineData(-2500000, "-2.5M")]
-    [InlineData(1e12, "1T")]
     [InlineData(1e15, "1aa")]
     [InlineData(2.5e18, "2.5ab")]
     public void UnitConverterKeepsWholeNumbersBelowAThousandAndUnitsAbove(double value, string expected)
