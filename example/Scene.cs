@@ -30,11 +30,9 @@ public static class Scene
         shop.purchaseItemCellPrefab = Prefab<PurchaseItemCell>("PurchaseItemCell").gameObject;
 
         var notice = Add<NoticeManager>();
-        notice.page = Enumerable.Range(1, 3).Select(i => Child(notice, "page" + i, typeof(Text)).gameObject).ToList();
-        var game = Add<GameManager>();
-        game.noticeMenu = notice;
-        var sound = Add<SoundManager>();
-        sound.clips = Enum.GetNames<SoundType>().Select(n => new AudioClip { name = n }).ToArray();
+        notice.page = Enumerable.Range(1, 3).Select(i => Child(notice.transform, "page" + i, typeof(Text)).gameObject).ToList();
+        Add<GameManager>().noticeMenu = notice;
+        Add<SoundManager>().clips = Enum.GetNames<SoundType>().Select(n => new AudioClip { name = n }).ToArray();
 
         var achievements = Add<AchievementMenuManager>();
         achievements.table = Add<AchievementTableViewController>(achievements.transform);
@@ -47,7 +45,7 @@ public static class Scene
         skillTable.tableCellPrefab = Prefab<AvatarSkillCell>("AvatarSkillCell").gameObject;
         Add<HeroCharacterTableViewController>().tableCellPrefab = Prefab<HeroCell>("HeroCell").gameObject;
         var heroMenu = Add<HeroSkillMenuManager>();
-        heroMenu.skill = Enumerable.Range(1, 7).Select(i => Child(heroMenu, "skill" + i, null).gameObject).ToList();
+        heroMenu.skill = Enumerable.Range(1, 7).Select(i => Child(heroMenu.transform, "skill" + i, null).gameObject).ToList();
         foreach (GameObject row in heroMenu.skill)
         {
             Child(row.transform, "SkillIcon", typeof(Image));
@@ -98,8 +96,6 @@ public static class Scene
             else if (t.IsSubclassOf(typeof(Component)) && !t.Namespace.StartsWith("Alritix")) f.SetValue(c, Child(c.transform, f.Name, t));
         }
     }
-
-    static Component Child(Component owner, string name, Type type) => Child(owner.transform, name, type);
 
     static Component Child(Transform parent, string name, Type type)
     {
