@@ -115,15 +115,13 @@ namespace Alritix.AOM
 				// At most seven skill rows are filled, even if more row objects are assigned.
 				for(int i = 0; i < skill.Count && i < 7; i++)
 				{
-                    // These lines index the hero's skill list before the ContainsKey and Count
-                    // checks below, so a hero with fewer skills than rows throws here first.
-                    skill[i].transform.FindChild("SkillIcon").gameObject.GetComponent<Image>().sprite = heroSkillIcon[Array.IndexOf(heroSkillIconName, HeroAssets.HeroSkillsByHeroId[itemId][i].EffectType.ToString())];
-                    skill[i].transform.FindChild("SkillName").gameObject.GetComponent<Text>().text = LanguageManager.Instance.GetTextValue(itemId + "_skill_" + i + "_name");
-					skill[i].transform.FindChild("SkillDescription").gameObject.GetComponent<Text>().text = LanguageManager.Instance.GetTextValue("effect_type_" + HeroAssets.HeroSkillsByHeroId[itemId][i].EffectType.ToString()) + " " + HeroAssets.HeroSkillsByHeroId[itemId][i].EffectValue * 100 + "%";
 					if (HeroAssets.HeroSkillsByHeroId.ContainsKey(itemId))
 					{
 						if(HeroAssets.HeroSkillsByHeroId[itemId].Count > i)
 						{
+							skill[i].transform.FindChild("SkillIcon").gameObject.GetComponent<Image>().sprite = heroSkillIcon[Array.IndexOf(heroSkillIconName, HeroAssets.HeroSkillsByHeroId[itemId][i].EffectType.ToString())];
+							skill[i].transform.FindChild("SkillName").gameObject.GetComponent<Text>().text = LanguageManager.Instance.GetTextValue(itemId + "_skill_" + i + "_name");
+							skill[i].transform.FindChild("SkillDescription").gameObject.GetComponent<Text>().text = LanguageManager.Instance.GetTextValue("effect_type_" + HeroAssets.HeroSkillsByHeroId[itemId][i].EffectType.ToString()) + " " + HeroAssets.HeroSkillsByHeroId[itemId][i].EffectValue * 100 + "%";
 							var skillItem = HeroAssets.HeroSkillsByHeroId[itemId][i];
                             // Status is 1 once the hero reaches the skill's minimum level; the
                             // shadow then stays until the skill's own balance is at least 1.

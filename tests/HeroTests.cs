@@ -50,7 +50,7 @@ public class HeroTests : SceneTest
     }
 
     [Fact]
-    public void HeroPanelShowsTheHeroAndSevenSkillRowsWithLockShadows()
+    public void HeroPanelShowsTheHeroAndSevenSkillRowsWithLockShadowsEvenWhenItHasFewerSkills()
     {
         HeroAssets.Heroes[1].SetBalance(30);
         HeroAssets.HeroSkillsByHeroId["HE2"][0].SetBalance(1);
@@ -63,6 +63,10 @@ public class HeroTests : SceneTest
         Assert.Equal("Swift Blade", row(0).Find("SkillName").GetComponent<Text>().text);
         Assert.Equal("Critical Damage 50%", row(0).Find("SkillDescription").GetComponent<Text>().text);
         Assert.Equal("CriticalDamage", row(0).Find("SkillIcon").GetComponent<Image>().sprite.name);
+        Assert.Equal(new[] { false, true, true, true, true, true, true }, panel.skill.Select(s => s.transform.Find("UnlockShadow").gameObject.activeSelf));
+
+        HeroAssets.HeroSkillsByHeroId["HE2"].RemoveRange(1, 6);
+        panel.ShowMenu();
         Assert.Equal(new[] { false, true, true, true, true, true, true }, panel.skill.Select(s => s.transform.Find("UnlockShadow").gameObject.activeSelf));
     }
 }
