@@ -31,10 +31,10 @@ namespace Alritix.AOM
 
         public static VirtualCurrencyPack[] DiamondPack =
         {
-            new VirtualCurrencyPack("diamonds_1200", 1200, new MarketItem("diamonds_1200", 4.99)),
-            new VirtualCurrencyPack("diamonds_3100", 3100, new MarketItem("diamonds_3100", 9.99)),
-            new VirtualCurrencyPack("diamonds_6500", 6500, new MarketItem("diamonds_6500", 19.99)),
-            new VirtualCurrencyPack("diamonds_14000", 14000, new MarketItem("diamonds_14000", 39.99))
+            new VirtualCurrencyPack("diamonds_1200", 1200, new MarketItem(4.99)),
+            new VirtualCurrencyPack("diamonds_3100", 3100, new MarketItem(9.99)),
+            new VirtualCurrencyPack("diamonds_6500", 6500, new MarketItem(19.99)),
+            new VirtualCurrencyPack("diamonds_14000", 14000, new MarketItem(39.99))
         };
 
         public static string CurrencyPackMarketPriceAndCurrency(string packId)

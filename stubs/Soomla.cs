@@ -6,12 +6,10 @@ namespace Soomla.Store
 {
     public class MarketItem
     {
-        public string ProductId;
         public double Price;
 
-        public MarketItem(string productId, double price)
+        public MarketItem(double price)
         {
-            ProductId = productId;
             Price = price;
         }
 
