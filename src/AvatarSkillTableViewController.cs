@@ -78,7 +78,7 @@ namespace Alritix.AOM
             }
 
             // Resizes the grid after all cells are parented so the scroll area fits every entry.
-            RizeLayoutSize();
+            ResizeLayoutSize();
         }        
     }
 

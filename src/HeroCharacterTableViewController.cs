@@ -31,7 +31,7 @@ namespace Alritix.AOM
                 tableCell.transform.SetParent(tableLayoutGrid.transform, false);
             }
 
-            RizeLayoutSize();
+            ResizeLayoutSize();
         }
     }
 

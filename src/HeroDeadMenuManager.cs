@@ -153,14 +153,14 @@ namespace Alritix.AOM
 
       // Starting at 1 makes the first call refresh at once instead of after a second.
       updateTimer = 1f;
-      UpdateRevuiveTime();
+      UpdateReviveTime();
     }
 
     /// <summary>
     /// Called every frame but refreshes only after one second of accumulated deltaTime, and does
     /// nothing while the hero is alive.
     /// </summary>
-    private void UpdateRevuiveTime()
+    private void UpdateReviveTime()
     {
       if (!HeroCore.Instance.HeroAlive[heroIdx])
       {
@@ -191,7 +191,7 @@ namespace Alritix.AOM
 
     void Update()
     {
-      UpdateRevuiveTime();
+      UpdateReviveTime();
     }
 
     public void ReviveHero()

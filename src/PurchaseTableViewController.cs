@@ -49,7 +49,7 @@ namespace Alritix.AOM
             }
 
             // Rearranges and rescales our LayoutList
-            RizeLayoutSize();
+            ResizeLayoutSize();
         }
     }
 }

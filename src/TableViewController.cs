@@ -31,7 +31,7 @@ namespace Alritix.AOM
         /// 10 cells of height 100 with spacing 10 give 10*100 + 9*10 = 1090, one cell wide, with
         /// world y set to -545.
         /// </summary>
-        public virtual void RizeLayoutSize()
+        public virtual void ResizeLayoutSize()
         {
             // Content size depends on count of all cells and their height and spacing places between them;
             tableLayoutRect.sizeDelta = new Vector2(

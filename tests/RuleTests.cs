@@ -16,14 +16,14 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
-    public void RizeLayoutSizeFitsTheCellsAndKeepsTheTopInPlace()
+    public void ResizeLayoutSizeFitsTheCellsAndKeepsTheTopInPlace()
     {
         var table = Get<HeroCharacterTableViewController>();
         table.tableCellList.Clear();
         for (int i = 0; i < 10; i++) table.tableCellList.Add(new GameObject());
         table.tableLayoutGrid.cellSize = new Vector2(300, 100);
         table.tableLayoutGrid.spacing = new Vector2(0, 10);
-        table.RizeLayoutSize();
+        table.ResizeLayoutSize();
         Assert.Equal(new Vector2(300, 1090), table.tableLayoutRect.sizeDelta);
         Assert.Equal(-545f, table.tableLayoutRect.transform.position.y);
     }
