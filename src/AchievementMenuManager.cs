@@ -93,8 +93,8 @@ namespace Alritix.AOM
             // hidden only when none can be afforded, including when the list is empty.
             for(int i = 0; i < AchievementAssets.Achievements.Count; i++)
             {
-                AchievementVG temp = AchievementAssets.Achievements[i];
-                if(temp.CanAffordOne())
+                AchievementVG achievement = AchievementAssets.Achievements[i];
+                if(achievement.CanAffordOne())
                 {
                     return;
                 }
