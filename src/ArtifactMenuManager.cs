@@ -54,10 +54,10 @@ namespace Alritix.AOM
 			levelText.text = item.GetBalance () + " " + (item.GetBalance() == item.MaxLevel ? "Max Level" : string.Empty);
 			// Effect values are stored as fractions and shown as percentages, e.g. 0.25 becomes
 			// "25" in the localized format string.
-			currentEffectValue.text = string.Format(LanguageManager.Instance.GetTextValue(item.ItemId + "_skill_desc"), ((item.EffectValue) * 100).ToString());
-			currentAllDamage.text = string.Format(LanguageManager.Instance.GetTextValue("Artifact_all_dmg"), ((item.AllDamageValue) * 100).ToString());
-			baseEffectValue.text = string.Format(LanguageManager.Instance.GetTextValue(item.ItemId + "_skill_desc"), ((item.BaseEffectValue) * 100).ToString());
-			baseAllDamage.text = string.Format(LanguageManager.Instance.GetTextValue("Artifact_all_dmg"), ((item.BaseAllDamageValue) * 100).ToString());
+			currentEffectValue.text = string.Format(LanguageManager.Instance.GetTextValue(item.ItemId + "_skill_desc"), (item.EffectValue * 100).ToString());
+			currentAllDamage.text = string.Format(LanguageManager.Instance.GetTextValue("Artifact_all_dmg"), (item.AllDamageValue * 100).ToString());
+			baseEffectValue.text = string.Format(LanguageManager.Instance.GetTextValue(item.ItemId + "_skill_desc"), (item.BaseEffectValue * 100).ToString());
+			baseAllDamage.text = string.Format(LanguageManager.Instance.GetTextValue("Artifact_all_dmg"), (item.BaseAllDamageValue * 100).ToString());
 			diamondPrice.text = UnitConverter.ConverterDoubleToString (ArtifactCore.Instance.SalvageCost(item));
 			relicEarn.text = UnitConverter.ConverterDoubleToString (ArtifactCore.Instance.RelicEarnFromSalvage(item));
 			artifactDescription.text = LanguageManager.Instance.GetTextValue(item.ItemId + "_desc");
@@ -79,10 +79,10 @@ namespace Alritix.AOM
             // The sprite is looked up by name equal to the item id; if no sprite has that name,
             // IndexOf returns -1 and the array access throws.
             icon.sprite = thumbnailIcon[Array.IndexOf(thumbnailIconName, item.ItemId)];
-			menuLabel.text = LanguageManager.Instance.GetTextValue ("artifact_menu_title").ToString();
-			nextLevelLabel.text = LanguageManager.Instance.GetTextValue ("artifact_next_level_label").ToString();
-			btnLabel_Salvage.text = LanguageManager.Instance.GetTextValue ("artifact_btn_salvage_label").ToString();
-			btnLabel_BreakDownDesc.text = LanguageManager.Instance.GetTextValue ("artifact_btn_break_down_label").ToString();
+			menuLabel.text = LanguageManager.Instance.GetTextValue ("artifact_menu_title");
+			nextLevelLabel.text = LanguageManager.Instance.GetTextValue ("artifact_next_level_label");
+			btnLabel_Salvage.text = LanguageManager.Instance.GetTextValue ("artifact_btn_salvage_label");
+			btnLabel_BreakDownDesc.text = LanguageManager.Instance.GetTextValue ("artifact_btn_break_down_label");
 		}
 
 

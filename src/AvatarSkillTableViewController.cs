@@ -18,49 +18,49 @@ namespace Alritix.AOM
 
         public override void InitTable()
         {
-            GameObject go = Instantiate(tableCellPrefab) as GameObject;
+            GameObject go = Instantiate(tableCellPrefab);
             AvatarSkillCell cell = go.GetComponent<AvatarSkillCell>();
             // The level entry gets no avatarSkillMenu, unlike the skill entries below.
             cell.InitUpgradeableItemCell(this, AOMAssets.AvatarLevelVG);
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             cell.InitUpgradeableItemCell(this, AOMAssets.HeavenlyStrikeASVG);
             cell.avatarSkillMenu = this.avatarSkillMenu;
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             cell.InitUpgradeableItemCell(this, AOMAssets.ShadowCloneASVG);
             cell.avatarSkillMenu = this.avatarSkillMenu;
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             cell.InitUpgradeableItemCell(this, AOMAssets.CriticalStrikeASVG);
             cell.avatarSkillMenu = this.avatarSkillMenu;
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             cell.InitUpgradeableItemCell(this, AOMAssets.WarCryASVG);
             cell.avatarSkillMenu = this.avatarSkillMenu;
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             cell.InitUpgradeableItemCell(this, AOMAssets.BerserkerRageASVG);
             cell.avatarSkillMenu = this.avatarSkillMenu;
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             cell.InitUpgradeableItemCell(this, AOMAssets.HandOfMidasASVG);
             cell.avatarSkillMenu = this.avatarSkillMenu;
             tableCellList.Add(go);
 
-            go = Instantiate(tableCellPrefab) as GameObject;
+            go = Instantiate(tableCellPrefab);
             cell = go.GetComponent<AvatarSkillCell>();
             // The prestige entry is built with no item; it relies on PrestigeMenu being set on the
             // next line instead.

@@ -17,7 +17,7 @@ namespace Alritix.AOM
         {
             for (int i = 0; i < HeroAssets.Heroes.Count; i++)
             {
-                GameObject go = Instantiate(tableCellPrefab) as GameObject;
+                GameObject go = Instantiate(tableCellPrefab);
                 HeroCell heroCell = go.GetComponent<HeroCell>();
 
                 heroCell.InitUpgradeableItemCell(this, HeroAssets.Heroes[i]);

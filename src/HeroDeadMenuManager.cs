@@ -57,7 +57,7 @@ namespace Alritix.AOM
       // of 0.1 and 0.15 give 0.25.
       for (int i = 0; i < HeroAssets.HeroSkillsByHeroId[HeroAssets.Heroes[heroIdx].ItemId].Count; i++)
       {
-        if (HeroAssets.HeroSkillsByHeroId[HeroAssets.Heroes[heroIdx].ItemId][i].GetBalance() > 0f)
+        if (HeroAssets.HeroSkillsByHeroId[HeroAssets.Heroes[heroIdx].ItemId][i].GetBalance() > 0)
         {
           EffectType effectType = HeroAssets.HeroSkillsByHeroId[HeroAssets.Heroes[heroIdx].ItemId][i].EffectType;
 
@@ -176,12 +176,12 @@ namespace Alritix.AOM
           if (AOMStoreInventory.GetDiamondBalance() >= int.Parse(revivePrice.text))
           {
             // Swaps in the button's own sprite-state images so it looks enabled or disabled.
-            reviveButton.GetComponent<Image>().sprite = reviveButton.GetComponent<Button>().spriteState.highlightedSprite;
+            reviveButton.GetComponent<Image>().sprite = reviveButton.spriteState.highlightedSprite;
             reviveButton.interactable = true;
           }
           else
           {
-            reviveButton.GetComponent<Image>().sprite = reviveButton.GetComponent<Button>().spriteState.pressedSprite;
+            reviveButton.GetComponent<Image>().sprite = reviveButton.spriteState.pressedSprite;
             reviveButton.interactable = false;
           }
           updateTimer = 0;

@@ -104,7 +104,7 @@ namespace Alritix.AOM
 				int balance = HeroAssets.Heroes[heroIdx].GetBalance();
 				// Hero sprites are named by the lower-cased item id plus "_01"; a missing name
 				// gives index -1 and the access throws.
-				heroIcon.GetComponent<Image>().sprite = heroThumbnailIcon[Array.IndexOf(heroThumbnailIconName, itemId.ToLower() + "_01")];
+				heroIcon.sprite = heroThumbnailIcon[Array.IndexOf(heroThumbnailIconName, itemId.ToLower() + "_01")];
 				heroName.GetComponent<Text>().text = LanguageManager.Instance.GetTextValue(itemId + "_name");
 				heroLevel.GetComponent<Text>().text = string.Empty + HeroAssets.Heroes[heroIdx].GetBalance();
 				// Item ids of the form "HE" plus a one-based number map to zero-based DPS slots,

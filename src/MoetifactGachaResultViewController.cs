@@ -42,7 +42,7 @@ namespace Alritix.AOM
 
                 // isMoetifactItem must match the real type: the as-cast gives null for anything
                 // but an ArtifactVG, and the star code would then throw.
-                if (isMoetifactItem == true)
+                if (isMoetifactItem)
                 {
                     ArtifactVG item = itemVG as ArtifactVG;
                     rareLevelStar1.SetActive(item.RareLevel > 0);

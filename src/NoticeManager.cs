@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Alritix.AOM;
 using UnityEngine;
 using UnityEngine.UI;
 

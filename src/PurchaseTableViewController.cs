@@ -16,26 +16,26 @@ namespace Alritix.AOM
             {
                 // Skill items use the base tableCellPrefab; every other cell here uses
                 // purchaseItemCellPrefab.
-                GameObject itemCell = Instantiate (tableCellPrefab) as GameObject;
+                GameObject itemCell = Instantiate(tableCellPrefab);
                 GameItemCell cell = itemCell.GetComponent<GameItemCell> ();
                 cell.InitGameItemCell (this, GameItemCell.GameItemType.SKILL_ITEM, AOMAssets.GameItemVGs [i]);
                 tableCellList.Add (itemCell);
             }
 
-            GameObject likeFbPurchase = Instantiate(purchaseItemCellPrefab) as GameObject;
+            GameObject likeFbPurchase = Instantiate(purchaseItemCellPrefab);
             PurchaseItemCell item = likeFbPurchase.GetComponent<PurchaseItemCell>();
             // The like and rating rewards carry no pack data, so null is passed.
             item.InitPurchaseItemCell(this, PurchaseItemCell.PurchaseType.FACBOOK_LIKE, null);
             tableCellList.Add(likeFbPurchase);
 
-            GameObject rateAppOnStore = Instantiate(purchaseItemCellPrefab) as GameObject;
+            GameObject rateAppOnStore = Instantiate(purchaseItemCellPrefab);
             PurchaseItemCell item2 = rateAppOnStore.GetComponent<PurchaseItemCell>();
             item2.InitPurchaseItemCell(this, PurchaseItemCell.PurchaseType.RATE_APP, null);
             tableCellList.Add(rateAppOnStore);
 
             for (int i = 0; i < AOMAssets.DiamondPack.Length; i++)
             {
-                GameObject buyDiamondPack = Instantiate(purchaseItemCellPrefab) as GameObject;
+                GameObject buyDiamondPack = Instantiate(purchaseItemCellPrefab);
                 PurchaseItemCell diamondItem = buyDiamondPack.GetComponent<PurchaseItemCell>();
                 diamondItem.InitPurchaseItemCell(this, PurchaseItemCell.PurchaseType.IN_APP_PURCHASE, AOMAssets.DiamondPack[i]);
                 tableCellList.Add(buyDiamondPack);
