@@ -33,5 +33,5 @@ public abstract unsafe class SceneTest
 
     protected static T Get<T>() where T : Component => Scene.Get<T>();
 
-    protected static T Opened<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().OfType<T>().Single();
+    protected static T Opened<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>().Single();
 }
